@@ -1,0 +1,32 @@
+using System.IO;
+
+namespace MfeInterop
+{
+    /// <summary>
+    /// Process-wide stream state used to read the embedded tables. Access is meant to go through
+    /// syncRoot.
+    /// </summary>
+    internal sealed class StreamCache
+    {
+        private static readonly object syncRoot;
+        private static readonly int upperBound;
+        private static readonly int lowerBound;
+        private static readonly MemoryStream primaryStream;
+        private static readonly MemoryStream secondaryStream;
+        private static readonly byte marker;
+        /// <summary>
+        /// The streams are first set from EmptyStreamSource and then replaced by new streams from
+        /// the factory. The bounds span the full int range.
+        /// </summary>
+        static StreamCache()
+        {
+            primaryStream = EmptyStreamSource.sa;
+            secondaryStream = EmptyStreamSource.sa;
+            upperBound = int.MaxValue;
+            lowerBound = int.MinValue;
+            primaryStream = StreamFactory.oh(0);
+            secondaryStream = StreamFactory.oh(0);
+            syncRoot = LockFactory.qq();
+        }
+    }
+}

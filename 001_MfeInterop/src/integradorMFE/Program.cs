@@ -1,0 +1,136 @@
+using MfeInterop;
+
+namespace integradorMFE
+{
+    /// <summary>
+    /// Public entry points. Each one packs its arguments into a command object with a command code
+    /// from the string table, sends it through TransportSecurity.hx with a table-selected value,
+    /// and returns the reply as text from ResponseFormatter.hn.
+    /// </summary>
+    public class Program
+    {
+        public static string AssociarAssinaturaMfe(int numeroSessao, string codigoDeAtivacao, string cnpjValue, string assinaturaCnpjs)
+        {
+            return ResponseFormatter.hn(TransportSecurity.hx(new AssociateSignatureCommand<string, int, string, string, string>(EmbeddedSecretStore.ht(2347), numeroSessao, codigoDeAtivacao, cnpjValue, assinaturaCnpjs), EmbeddedKeyStore.hr(604)));
+        }
+
+        public static string AtivarSATMfe(int numeroSessao, int subComando, string codigoDeAtivacao, string cnpj, int cuf)
+        {
+            return ResponseFormatter.hn(TransportSecurity.hx(new ActivateSatCommand<string, int, int, string, string, int>(EmbeddedSecretStore.ht(2384), numeroSessao, subComando, codigoDeAtivacao, cnpj, cuf), EmbeddedKeyStore.hr(608)));
+        }
+
+        public static string AtualizarSoftwareSATMfe(int numeroSessao, string codigoDeAtivacao)
+        {
+            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.ht(2403), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.hr(612)));
+        }
+
+        public static string BloquearSATMfe(int numeroSessao, string codigoDeAtivacao)
+        {
+            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.ht(2444), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.hr(616)));
+        }
+
+        /// <summary>
+        /// Uses the same command code as BloquearSATMfe and differs only in the second argument to
+        /// hx.
+        /// </summary>
+        public static string BloquearMFe(int numeroSessao, string codigoDeAtivacao)
+        {
+            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.ht(2444), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.hr(620)));
+        }
+
+        /// <summary>
+        /// The key is prefixed with a table string unless the slice taken from it already equals
+        /// that string. This lets callers pass the key with or without the prefix without the
+        /// prefix being doubled.
+        /// </summary>
+        public static string CancelarUltimaVendaMfe(int numeroSessao, string codigoDeAtivacao, string chave, string dadosCancelamento)
+        {
+            return ResponseFormatter.hn(TransportSecurity.hx(new CancelLastSaleCommand<string, int, string, string, string>(EmbeddedSecretStore.ht(2467), numeroSessao, codigoDeAtivacao, !StringHelper.ot(TextSlicer.rh(chave, EmbeddedKeyStore.hr(624), EmbeddedKeyStore.hr(628)), EmbeddedSecretStore.ht(2506)) ? chave : TextJoiner.qb(EmbeddedSecretStore.ht(2506), chave), dadosCancelamento), EmbeddedKeyStore.hr(632)));
+        }
+
+        public static string ComunicarCertificadoICPBRASILMfe(int numeroSessao, string codigoDeAtivacao, string certificado)
+        {
+            return ResponseFormatter.hn(TransportSecurity.hx(new CertificateCommand<string, int, string, string>(EmbeddedSecretStore.ht(2513), numeroSessao, codigoDeAtivacao, certificado), EmbeddedKeyStore.hr(636)));
+        }
+
+        public static string ConfigurarInterfaceDeRedeMfe(int numeroSessao, string codigoDeAtivacao, string dadosConfiguracao)
+        {
+            return ResponseFormatter.hn(TransportSecurity.hx(new NetworkConfigCommand<string, int, string, string>(EmbeddedSecretStore.ht(2572), numeroSessao, codigoDeAtivacao, dadosConfiguracao), EmbeddedKeyStore.hr(640)));
+        }
+
+        /// <summary>
+        /// Same command type as ConfigurarInterfaceDeRedeMfe but with a different command code.
+        /// </summary>
+        public static string ConfigurarInterfaceDeRede2MFE(int numeroSessao, string codigoDeAtivacao, string DadosConfiguracao)
+        {
+            return ResponseFormatter.hn(TransportSecurity.hx(new NetworkConfigCommand<string, int, string, string>(EmbeddedSecretStore.ht(2623), numeroSessao, codigoDeAtivacao, DadosConfiguracao), EmbeddedKeyStore.hr(644)));
+        }
+
+        public static string ConsultarNumeroSessaoMfe(int numeroSessao, string codigoDeAtivacao, int cNumeroDeSessao)
+        {
+            return ResponseFormatter.hn(TransportSecurity.hx(new SessionQueryArgs<string, int, string, int>(EmbeddedSecretStore.ht(2680), numeroSessao, codigoDeAtivacao, cNumeroDeSessao), EmbeddedKeyStore.hr(648)));
+        }
+
+        /// <summary>
+        /// Sends only the session number. No activation code is passed.
+        /// </summary>
+        public static string ConsultarSATMfe(int numeroSessao)
+        {
+            return ResponseFormatter.hn(TransportSecurity.hx(new SessionArgs<string, int>(EmbeddedSecretStore.ht(2723), numeroSessao), EmbeddedKeyStore.hr(652)));
+        }
+
+        public static string ConsultarStatusOperacionalMfe(int numeroSessao, string codigoDeAtivacao)
+        {
+            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.ht(2748), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.hr(656)));
+        }
+
+        public static string DesbloquearSATMfe(int numeroSessao, string codigoDeAtivacao)
+        {
+            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.ht(2801), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.hr(660)));
+        }
+
+        /// <summary>
+        /// Shares the command code with DesbloquearSATMfe.
+        /// </summary>
+        public static string DesbloquearMFe(int numeroSessao, string codigoDeAtivacao)
+        {
+            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.ht(2801), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.hr(664)));
+        }
+
+        /// <summary>
+        /// nrDocumento is accepted but never used when building the command.
+        /// </summary>
+        public static string EnviarDadosVendaMfe(int numeroSessao, string codigoDeAtivacao, string dadosVenda, string nrDocumento = null)
+        {
+            return ResponseFormatter.hn(TransportSecurity.hx(new SalesArgs<string, int, string, string>(EmbeddedSecretStore.ht(2830), numeroSessao, codigoDeAtivacao, dadosVenda), EmbeddedKeyStore.hr(668)));
+        }
+
+        public static string ExtrairLogsMfe(int numeroSessao, string codigoDeAtivacao)
+        {
+            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.ht(2863), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.hr(672)));
+        }
+
+        public static string TesteFimAFimMfe(int numeroSessao, string codigoDeAtivacao, string dadosVenda)
+        {
+            return ResponseFormatter.hn(TransportSecurity.hx(new SalesArgs<string, int, string, string>(EmbeddedSecretStore.ht(2886), numeroSessao, codigoDeAtivacao, dadosVenda), EmbeddedKeyStore.hr(676)));
+        }
+
+        /// <summary>
+        /// The new code and its confirmation are sent as given and are not compared here.
+        /// </summary>
+        public static string TrocarCodigoDeAtivacaoMfe(int numeroSessao, string codigoDeAtivacao, int opcao, string novoCodigo, string confNovoCodigo)
+        {
+            return ResponseFormatter.hn(TransportSecurity.hx(new ActivationCodeChangeArgs<string, int, string, int, string, string>(EmbeddedSecretStore.ht(2911), numeroSessao, codigoDeAtivacao, opcao, novoCodigo, confNovoCodigo), EmbeddedKeyStore.hr(680)));
+        }
+
+        public static string EnviarStatusAC(int numeroSessao, string codigoDeAtivacao, string Fabricante, string VersaoAC)
+        {
+            return ResponseFormatter.hn(TransportSecurity.hx(new StatusArgs<string, int, string, string, string>(EmbeddedSecretStore.ht(2956), numeroSessao, codigoDeAtivacao, Fabricante, VersaoAC), EmbeddedKeyStore.hr(684)));
+        }
+
+        public static string ConsultarStatusOperacionalMfe2(int numeroSessao, string codigoDeAtivacao)
+        {
+            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.ht(2985), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.hr(688)));
+        }
+    }
+}
