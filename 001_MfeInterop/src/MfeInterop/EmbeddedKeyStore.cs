@@ -30,6 +30,14 @@ namespace MfeInterop
                 EmbeddedKeyStore.keyBytes = StreamCache.ig(97L, resourceStream);
             }
         }
+
+        /// <summary>
+        /// Reads an integer from the table. The table is not part of this source, so it throws.
+        /// </summary>
+        internal static int hr(int posicao)
+        {
+            throw new NotSupportedException("The embedded integer table is not part of this source.");
+        }
     }
 
     /// <summary>
@@ -49,6 +57,14 @@ namespace MfeInterop
                 Stream resourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName);
                 EmbeddedSecretStore.secretBytes = StreamCache.ig(97L, resourceStream);
             }
+        }
+
+        /// <summary>
+        /// Reads a string from the table. The table is not part of this source, so it throws.
+        /// </summary>
+        internal static string ht(int posicao)
+        {
+            throw new NotSupportedException("The embedded string table is not part of this source.");
         }
     }
 }

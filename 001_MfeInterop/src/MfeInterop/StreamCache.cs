@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 
 namespace MfeInterop
@@ -27,6 +28,15 @@ namespace MfeInterop
             primaryStream = StreamFactory.oh(0);
             secondaryStream = StreamFactory.oh(0);
             syncRoot = LockFactory.qq();
+        }
+
+        /// <summary>
+        /// Reads an embedded table from the resource stream. The tables are not part of this
+        /// source, so it throws.
+        /// </summary>
+        internal static byte[] ig(long chave, Stream recurso)
+        {
+            throw new NotSupportedException("The embedded tables are not part of this source.");
         }
     }
 }

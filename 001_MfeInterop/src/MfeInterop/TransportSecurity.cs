@@ -1,6 +1,9 @@
 using System;
+using System.Net.Http;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using Newtonsoft.Json;
 
 namespace MfeInterop
 {
@@ -9,6 +12,28 @@ namespace MfeInterop
         private static string primaryValue;
         private static string secondaryValue;
         private static string tertiaryValue;
+
+        static TransportSecurity()
+        {
+            CertificateValidator.ValidationCallback = CertificateValidator.Instance.ValidateCertificate;
+        }
+
+        /// <summary>
+        /// Posts the command as JSON to the MFE service at MFE_URL, with value as the timeout in
+        /// milliseconds and the server certificate checked by CertificateValidator, and hands back
+        /// the reply text.
+        /// </summary>
+        internal static PayloadHolder hx(object command, int value)
+        {
+            SocketsHttpHandler handler = new SocketsHttpHandler();
+            handler.SslOptions.RemoteCertificateValidationCallback = CertificateValidator.ValidationCallback;
+            using (HttpClient client = new HttpClient(handler) { Timeout = TimeSpan.FromMilliseconds(value) })
+            {
+                StringContent content = new StringContent(JsonConvert.SerializeObject(command), Encoding.UTF8, "application/json");
+                HttpResponseMessage response = client.PostAsync(Environment.GetEnvironmentVariable("MFE_URL"), content).GetAwaiter().GetResult();
+                return new PayloadHolder { Payload = response.Content.ReadAsStringAsync().GetAwaiter().GetResult() };
+            }
+        }
 
         /// <summary>
         /// Mutable holder for a single string payload. It has no validation and no synchronisation.

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using Microsoft.CSharp.RuntimeBinder;
 using Newtonsoft.Json;
@@ -14,7 +16,7 @@ namespace NfceSupport
     {
       try
       {
-        var apiUrl = "https://api.nfce.example/";
+        var apiUrl = Environment.GetEnvironmentVariable("NFCE_API_URL") ?? "https://api.nfce.example/";
         var client = new RestClient($"{apiUrl}{route}");
         var request = new RestRequest(method) { RequestFormat = DataFormat.Json };
         request.Timeout = request.ReadWriteTimeout = 30000;
@@ -56,6 +58,22 @@ namespace NfceSupport
         ErrorLogger.Erro(e.ToString(), "HTTP", "FALTA_INTERNET");
       }
       return null;
+    }
+
+    /// <summary>
+    /// Serializes the envelope with Newtonsoft; every property goes out under its own name.
+    /// </summary>
+    internal static string ToJson(object objeto)
+    {
+      return JsonConvert.SerializeObject(objeto);
+    }
+
+    /// <summary>
+    /// Path of a file in the folder that holds this assembly.
+    /// </summary>
+    internal static string GetFullPath(string arquivo)
+    {
+      return Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), arquivo);
     }
   }
 }
