@@ -95,10 +95,10 @@ namespace NfceSupport
                 // Verifica se o objeto esta fechado, e se estiver então é aberto.
                 ConnectionCheck();
                 //Executa comando SQlite
-                SQLiteCommand sqlite_comm = new SQLiteCommand(Connection);
+                using SQLiteCommand sqlite_comm = new SQLiteCommand(Connection);
                 sqlite_comm.CommandText = sql;
                 // The sql text runs exactly as given, with no parameters.
-                SQLiteDataReader sqlite_datareader = sqlite_comm.ExecuteReader();
+                using SQLiteDataReader sqlite_datareader = sqlite_comm.ExecuteReader();
                 List<string> headers = new List<string>();
                 // Verifica se contém nome de campos na tabela
                 if (sqlite_datareader.HasRows)
