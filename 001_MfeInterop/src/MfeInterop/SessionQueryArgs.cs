@@ -95,13 +95,13 @@ namespace MfeInterop
             string format = EmbeddedSecretStore.ht(970);
             // The array size must cover every slot index written below, or the assignments throw
             // IndexOutOfRangeException.
-            object[] values = ArrayFactory.ow(EmbeddedKeyStore.hr(312));
+            object[] values = new object[EmbeddedKeyStore.hr(312)];
             // The null-conditional call stores null for a null field instead of throwing.
             values[EmbeddedKeyStore.hr(316)] = this.code?.ToString();
             values[EmbeddedKeyStore.hr(320)] = this.numSessao?.ToString();
             values[EmbeddedKeyStore.hr(324)] = this.codAtivacao?.ToString();
             values[EmbeddedKeyStore.hr(328)] = this.numSessaoConsultada?.ToString();
-            return TextFormatter.qd(provider, format, values);
+            return string.Format(provider, format, values);
         }
     }
 
@@ -163,10 +163,10 @@ namespace MfeInterop
         {
             IFormatProvider provider = null;
             string format = EmbeddedSecretStore.ht(1130);
-            object[] values = ArrayFactory.ow(EmbeddedKeyStore.hr(348));
+            object[] values = new object[EmbeddedKeyStore.hr(348)];
             values[EmbeddedKeyStore.hr(352)] = this.code?.ToString();
             values[EmbeddedKeyStore.hr(356)] = this.numSessao?.ToString();
-            return TextFormatter.qd(provider, format, values);
+            return string.Format(provider, format, values);
         }
     }
 
@@ -243,12 +243,12 @@ namespace MfeInterop
         {
             IFormatProvider provider = null;
             string format = EmbeddedSecretStore.ht(1197);
-            object[] values = ArrayFactory.ow(EmbeddedKeyStore.hr(384));
+            object[] values = new object[EmbeddedKeyStore.hr(384)];
             values[EmbeddedKeyStore.hr(388)] = this.code?.ToString();
             values[EmbeddedKeyStore.hr(392)] = this.numSessao?.ToString();
             values[EmbeddedKeyStore.hr(396)] = this.codAtivacao?.ToString();
             values[EmbeddedKeyStore.hr(400)] = this.dadosVenda?.ToString();
-            return TextFormatter.qd(provider, format, values);
+            return string.Format(provider, format, values);
         }
     }
 
@@ -344,14 +344,14 @@ namespace MfeInterop
         {
             IFormatProvider provider = null;
             string format = EmbeddedSecretStore.ht(1339);
-            object[] values = ArrayFactory.ow(EmbeddedKeyStore.hr(436));
+            object[] values = new object[EmbeddedKeyStore.hr(436)];
             values[EmbeddedKeyStore.hr(440)] = this.code?.ToString();
             values[EmbeddedKeyStore.hr(444)] = this.numSessao?.ToString();
             values[EmbeddedKeyStore.hr(448)] = this.codAtivacao?.ToString();
             values[EmbeddedKeyStore.hr(452)] = this.opcao?.ToString();
             values[EmbeddedKeyStore.hr(456)] = this.novoCod?.ToString();
             values[EmbeddedKeyStore.hr(460)] = this.confirmaNovoCod?.ToString();
-            return TextFormatter.qd(provider, format, values);
+            return string.Format(provider, format, values);
         }
     }
 }

@@ -91,13 +91,13 @@ namespace MfeInterop
             // A null provider means current-culture formatting.
             IFormatProvider provider = null;
             string format = EmbeddedSecretStore.ht(1547);
-            object[] values = ArrayFactory.ow(EmbeddedKeyStore.hr(492));
+            object[] values = new object[EmbeddedKeyStore.hr(492)];
             values[EmbeddedKeyStore.hr(496)] = this.code?.ToString();
             values[EmbeddedKeyStore.hr(500)] = this.numSessao?.ToString();
             values[EmbeddedKeyStore.hr(504)] = this.codAtivacao?.ToString();
             values[EmbeddedKeyStore.hr(508)] = this.fabricante?.ToString();
             values[EmbeddedKeyStore.hr(512)] = this.versaoAC?.ToString();
-            return TextFormatter.qd(provider, format, values);
+            return string.Format(provider, format, values);
         }
     }
 }

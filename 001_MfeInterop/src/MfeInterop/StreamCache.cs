@@ -16,18 +16,18 @@ namespace MfeInterop
         private static readonly MemoryStream secondaryStream;
         private static readonly byte marker;
         /// <summary>
-        /// The streams are first set from EmptyStreamSource and then replaced by new streams from
-        /// the factory. The bounds span the full int range.
+        /// The streams are first set from EmptyStreamSource and then replaced by new empty
+        /// streams. The bounds span the full int range.
         /// </summary>
         static StreamCache()
         {
-            primaryStream = EmptyStreamSource.sa;
-            secondaryStream = EmptyStreamSource.sa;
+            primaryStream = EmptyStreamSource.Instance;
+            secondaryStream = EmptyStreamSource.Instance;
             upperBound = int.MaxValue;
             lowerBound = int.MinValue;
-            primaryStream = StreamFactory.oh(0);
-            secondaryStream = StreamFactory.oh(0);
-            syncRoot = LockFactory.qq();
+            primaryStream = new MemoryStream(0);
+            secondaryStream = new MemoryStream(0);
+            syncRoot = new object();
         }
 
         /// <summary>

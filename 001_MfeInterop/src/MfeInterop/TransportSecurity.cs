@@ -62,7 +62,7 @@ namespace MfeInterop
         internal sealed class CertificateValidator
         {
             public static RemoteCertificateValidationCallback ValidationCallback;
-            public static readonly CertificateValidator Instance = CertificateValidatorFactory.ur();
+            public static readonly CertificateValidator Instance = new CertificateValidator();
 
             /// <summary>
             /// Accepts the remote certificate only when the TLS layer reports no policy errors. A

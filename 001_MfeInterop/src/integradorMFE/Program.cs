@@ -45,7 +45,7 @@ namespace integradorMFE
         /// </summary>
         public static string CancelarUltimaVendaMfe(int numeroSessao, string codigoDeAtivacao, string chave, string dadosCancelamento)
         {
-            return ResponseFormatter.hn(TransportSecurity.hx(new CancelLastSaleCommand<string, int, string, string, string>(EmbeddedSecretStore.ht(2467), numeroSessao, codigoDeAtivacao, !StringHelper.ot(TextSlicer.rh(chave, EmbeddedKeyStore.hr(624), EmbeddedKeyStore.hr(628)), EmbeddedSecretStore.ht(2506)) ? chave : TextJoiner.qb(EmbeddedSecretStore.ht(2506), chave), dadosCancelamento), EmbeddedKeyStore.hr(632)));
+            return ResponseFormatter.hn(TransportSecurity.hx(new CancelLastSaleCommand<string, int, string, string, string>(EmbeddedSecretStore.ht(2467), numeroSessao, codigoDeAtivacao, chave.Substring(EmbeddedKeyStore.hr(624), EmbeddedKeyStore.hr(628)) == EmbeddedSecretStore.ht(2506) ? chave : EmbeddedSecretStore.ht(2506) + chave, dadosCancelamento), EmbeddedKeyStore.hr(632)));
         }
 
         public static string ComunicarCertificadoICPBRASILMfe(int numeroSessao, string codigoDeAtivacao, string certificado)
