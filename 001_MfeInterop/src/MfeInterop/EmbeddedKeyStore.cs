@@ -6,7 +6,7 @@ using System.Text;
 namespace MfeInterop
 {
     /// <summary>
-    /// Holds the integer table read by hr(). Every numeric constant in the argument types and in
+    /// Holds the integer table read by GetInt32(). Every numeric constant in the argument types and in
     /// Program resolves through this table.
     /// </summary>
     internal sealed class EmbeddedKeyStore
@@ -16,7 +16,7 @@ namespace MfeInterop
         /// <summary>
         /// The static constructor runs once per AppDomain before first use. If the resource is
         /// absent, GetManifestResourceStream returns null and that null is passed to
-        /// StreamCache.ig.
+        /// StreamCache.ReadTable.
         /// </summary>
         static EmbeddedKeyStore()
         {
@@ -27,21 +27,21 @@ namespace MfeInterop
                 byte[] nameBytes = Convert.FromBase64String(resourceName);
                 resourceName = Encoding.UTF8.GetString(nameBytes, 0, nameBytes.Length);
                 Stream resourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName);
-                EmbeddedKeyStore.keyBytes = StreamCache.ig(97L, resourceStream);
+                EmbeddedKeyStore.keyBytes = StreamCache.ReadTable(97L, resourceStream);
             }
         }
 
         /// <summary>
         /// Reads an integer from the table. The table is not part of this source, so it throws.
         /// </summary>
-        internal static int hr(int posicao)
+        internal static int GetInt32(int posicao)
         {
             throw new NotSupportedException("The embedded integer table is not part of this source.");
         }
     }
 
     /// <summary>
-    /// Holds the string table read by ht(): command codes and format strings.
+    /// Holds the string table read by GetString(): command codes and format strings.
     /// </summary>
     internal sealed class EmbeddedSecretStore
     {
@@ -55,14 +55,14 @@ namespace MfeInterop
                 byte[] nameBytes = Convert.FromBase64String(resourceName);
                 resourceName = Encoding.UTF8.GetString(nameBytes, 0, nameBytes.Length);
                 Stream resourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName);
-                EmbeddedSecretStore.secretBytes = StreamCache.ig(97L, resourceStream);
+                EmbeddedSecretStore.secretBytes = StreamCache.ReadTable(97L, resourceStream);
             }
         }
 
         /// <summary>
         /// Reads a string from the table. The table is not part of this source, so it throws.
         /// </summary>
-        internal static string ht(int posicao)
+        internal static string GetString(int posicao)
         {
             throw new NotSupportedException("The embedded string table is not part of this source.");
         }

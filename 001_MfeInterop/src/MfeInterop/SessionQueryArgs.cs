@@ -67,7 +67,7 @@ namespace MfeInterop
             }
             // Reached on any null argument, type mismatch or differing field. The result depends
             // only on the stored table value, not on the arguments.
-            return EmbeddedKeyStore.hr(288) != 0;
+            return EmbeddedKeyStore.GetInt32(288) != 0;
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace MfeInterop
             // Each step multiplies the running total by a table factor and adds the next field's
             // hash. The arithmetic is unchecked int, so overflow wraps silently. A null field
             // contributes 0.
-            return (((EmbeddedKeyStore.hr(292) * EmbeddedKeyStore.hr(296) + EqualityComparer<TCode>.Default.GetHashCode(this.code)) * EmbeddedKeyStore.hr(300) + EqualityComparer<TNumSessao>.Default.GetHashCode(this.numSessao)) * EmbeddedKeyStore.hr(304) + EqualityComparer<TCodAtivacao>.Default.GetHashCode(this.codAtivacao)) * EmbeddedKeyStore.hr(308) + EqualityComparer<TNumSessaoConsultada>.Default.GetHashCode(this.numSessaoConsultada);
+            return (((EmbeddedKeyStore.GetInt32(292) * EmbeddedKeyStore.GetInt32(296) + EqualityComparer<TCode>.Default.GetHashCode(this.code)) * EmbeddedKeyStore.GetInt32(300) + EqualityComparer<TNumSessao>.Default.GetHashCode(this.numSessao)) * EmbeddedKeyStore.GetInt32(304) + EqualityComparer<TCodAtivacao>.Default.GetHashCode(this.codAtivacao)) * EmbeddedKeyStore.GetInt32(308) + EqualityComparer<TNumSessaoConsultada>.Default.GetHashCode(this.numSessaoConsultada);
         }
 
         /// <summary>
@@ -92,15 +92,15 @@ namespace MfeInterop
         {
             // A null provider leaves formatting to the current culture.
             IFormatProvider provider = null;
-            string format = EmbeddedSecretStore.ht(970);
+            string format = EmbeddedSecretStore.GetString(970);
             // The array size must cover every slot index written below, or the assignments throw
             // IndexOutOfRangeException.
-            object[] values = new object[EmbeddedKeyStore.hr(312)];
+            object[] values = new object[EmbeddedKeyStore.GetInt32(312)];
             // The null-conditional call stores null for a null field instead of throwing.
-            values[EmbeddedKeyStore.hr(316)] = this.code?.ToString();
-            values[EmbeddedKeyStore.hr(320)] = this.numSessao?.ToString();
-            values[EmbeddedKeyStore.hr(324)] = this.codAtivacao?.ToString();
-            values[EmbeddedKeyStore.hr(328)] = this.numSessaoConsultada?.ToString();
+            values[EmbeddedKeyStore.GetInt32(316)] = this.code?.ToString();
+            values[EmbeddedKeyStore.GetInt32(320)] = this.numSessao?.ToString();
+            values[EmbeddedKeyStore.GetInt32(324)] = this.codAtivacao?.ToString();
+            values[EmbeddedKeyStore.GetInt32(328)] = this.numSessaoConsultada?.ToString();
             return string.Format(provider, format, values);
         }
     }
@@ -141,7 +141,7 @@ namespace MfeInterop
                     return EqualityComparer<TNumSessao>.Default.Equals(this.numSessao, other.numSessao);
                 }
             }
-            return EmbeddedKeyStore.hr(332) != 0;
+            return EmbeddedKeyStore.GetInt32(332) != 0;
         }
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace MfeInterop
         {
             // Worked shape: (a*b + h(code)) * c + h(numSessao), where a, b and c are table values.
             // A null field contributes 0.
-            return (EmbeddedKeyStore.hr(336) * EmbeddedKeyStore.hr(340) + EqualityComparer<TCode>.Default.GetHashCode(this.code)) * EmbeddedKeyStore.hr(344) + EqualityComparer<TNumSessao>.Default.GetHashCode(this.numSessao);
+            return (EmbeddedKeyStore.GetInt32(336) * EmbeddedKeyStore.GetInt32(340) + EqualityComparer<TCode>.Default.GetHashCode(this.code)) * EmbeddedKeyStore.GetInt32(344) + EqualityComparer<TNumSessao>.Default.GetHashCode(this.numSessao);
         }
 
         /// <summary>
@@ -162,10 +162,10 @@ namespace MfeInterop
         public override string ToString()
         {
             IFormatProvider provider = null;
-            string format = EmbeddedSecretStore.ht(1130);
-            object[] values = new object[EmbeddedKeyStore.hr(348)];
-            values[EmbeddedKeyStore.hr(352)] = this.code?.ToString();
-            values[EmbeddedKeyStore.hr(356)] = this.numSessao?.ToString();
+            string format = EmbeddedSecretStore.GetString(1130);
+            object[] values = new object[EmbeddedKeyStore.GetInt32(348)];
+            values[EmbeddedKeyStore.GetInt32(352)] = this.code?.ToString();
+            values[EmbeddedKeyStore.GetInt32(356)] = this.numSessao?.ToString();
             return string.Format(provider, format, values);
         }
     }
@@ -222,7 +222,7 @@ namespace MfeInterop
                     }
                 }
             }
-            return EmbeddedKeyStore.hr(360) != 0;
+            return EmbeddedKeyStore.GetInt32(360) != 0;
         }
 
         /// <summary>
@@ -231,7 +231,7 @@ namespace MfeInterop
         [DebuggerHidden]
         public override int GetHashCode()
         {
-            return (((EmbeddedKeyStore.hr(364) * EmbeddedKeyStore.hr(368) + EqualityComparer<TCode>.Default.GetHashCode(this.code)) * EmbeddedKeyStore.hr(372) + EqualityComparer<TNumSessao>.Default.GetHashCode(this.numSessao)) * EmbeddedKeyStore.hr(376) + EqualityComparer<TCodAtivacao>.Default.GetHashCode(this.codAtivacao)) * EmbeddedKeyStore.hr(380) + EqualityComparer<TDadosVenda>.Default.GetHashCode(this.dadosVenda);
+            return (((EmbeddedKeyStore.GetInt32(364) * EmbeddedKeyStore.GetInt32(368) + EqualityComparer<TCode>.Default.GetHashCode(this.code)) * EmbeddedKeyStore.GetInt32(372) + EqualityComparer<TNumSessao>.Default.GetHashCode(this.numSessao)) * EmbeddedKeyStore.GetInt32(376) + EqualityComparer<TCodAtivacao>.Default.GetHashCode(this.codAtivacao)) * EmbeddedKeyStore.GetInt32(380) + EqualityComparer<TDadosVenda>.Default.GetHashCode(this.dadosVenda);
         }
 
         /// <summary>
@@ -242,12 +242,12 @@ namespace MfeInterop
         public override string ToString()
         {
             IFormatProvider provider = null;
-            string format = EmbeddedSecretStore.ht(1197);
-            object[] values = new object[EmbeddedKeyStore.hr(384)];
-            values[EmbeddedKeyStore.hr(388)] = this.code?.ToString();
-            values[EmbeddedKeyStore.hr(392)] = this.numSessao?.ToString();
-            values[EmbeddedKeyStore.hr(396)] = this.codAtivacao?.ToString();
-            values[EmbeddedKeyStore.hr(400)] = this.dadosVenda?.ToString();
+            string format = EmbeddedSecretStore.GetString(1197);
+            object[] values = new object[EmbeddedKeyStore.GetInt32(384)];
+            values[EmbeddedKeyStore.GetInt32(388)] = this.code?.ToString();
+            values[EmbeddedKeyStore.GetInt32(392)] = this.numSessao?.ToString();
+            values[EmbeddedKeyStore.GetInt32(396)] = this.codAtivacao?.ToString();
+            values[EmbeddedKeyStore.GetInt32(400)] = this.dadosVenda?.ToString();
             return string.Format(provider, format, values);
         }
     }
@@ -323,7 +323,7 @@ namespace MfeInterop
                     }
                 }
             }
-            return EmbeddedKeyStore.hr(404) != 0;
+            return EmbeddedKeyStore.GetInt32(404) != 0;
         }
 
         /// <summary>
@@ -333,7 +333,7 @@ namespace MfeInterop
         [DebuggerHidden]
         public override int GetHashCode()
         {
-            return (((((EmbeddedKeyStore.hr(408) * EmbeddedKeyStore.hr(412) + EqualityComparer<TCode>.Default.GetHashCode(this.code)) * EmbeddedKeyStore.hr(416) + EqualityComparer<TNumSessao>.Default.GetHashCode(this.numSessao)) * EmbeddedKeyStore.hr(420) + EqualityComparer<TCodAtivacao>.Default.GetHashCode(this.codAtivacao)) * EmbeddedKeyStore.hr(424) + EqualityComparer<TOpcao>.Default.GetHashCode(this.opcao)) * EmbeddedKeyStore.hr(428) + EqualityComparer<TNovoCod>.Default.GetHashCode(this.novoCod)) * EmbeddedKeyStore.hr(432) + EqualityComparer<TConfirmaNovoCod>.Default.GetHashCode(this.confirmaNovoCod);
+            return (((((EmbeddedKeyStore.GetInt32(408) * EmbeddedKeyStore.GetInt32(412) + EqualityComparer<TCode>.Default.GetHashCode(this.code)) * EmbeddedKeyStore.GetInt32(416) + EqualityComparer<TNumSessao>.Default.GetHashCode(this.numSessao)) * EmbeddedKeyStore.GetInt32(420) + EqualityComparer<TCodAtivacao>.Default.GetHashCode(this.codAtivacao)) * EmbeddedKeyStore.GetInt32(424) + EqualityComparer<TOpcao>.Default.GetHashCode(this.opcao)) * EmbeddedKeyStore.GetInt32(428) + EqualityComparer<TNovoCod>.Default.GetHashCode(this.novoCod)) * EmbeddedKeyStore.GetInt32(432) + EqualityComparer<TConfirmaNovoCod>.Default.GetHashCode(this.confirmaNovoCod);
         }
 
         /// <summary>
@@ -343,14 +343,14 @@ namespace MfeInterop
         public override string ToString()
         {
             IFormatProvider provider = null;
-            string format = EmbeddedSecretStore.ht(1339);
-            object[] values = new object[EmbeddedKeyStore.hr(436)];
-            values[EmbeddedKeyStore.hr(440)] = this.code?.ToString();
-            values[EmbeddedKeyStore.hr(444)] = this.numSessao?.ToString();
-            values[EmbeddedKeyStore.hr(448)] = this.codAtivacao?.ToString();
-            values[EmbeddedKeyStore.hr(452)] = this.opcao?.ToString();
-            values[EmbeddedKeyStore.hr(456)] = this.novoCod?.ToString();
-            values[EmbeddedKeyStore.hr(460)] = this.confirmaNovoCod?.ToString();
+            string format = EmbeddedSecretStore.GetString(1339);
+            object[] values = new object[EmbeddedKeyStore.GetInt32(436)];
+            values[EmbeddedKeyStore.GetInt32(440)] = this.code?.ToString();
+            values[EmbeddedKeyStore.GetInt32(444)] = this.numSessao?.ToString();
+            values[EmbeddedKeyStore.GetInt32(448)] = this.codAtivacao?.ToString();
+            values[EmbeddedKeyStore.GetInt32(452)] = this.opcao?.ToString();
+            values[EmbeddedKeyStore.GetInt32(456)] = this.novoCod?.ToString();
+            values[EmbeddedKeyStore.GetInt32(460)] = this.confirmaNovoCod?.ToString();
             return string.Format(provider, format, values);
         }
     }

@@ -68,7 +68,7 @@ namespace MfeInterop
                 }
             }
             // The result on mismatch comes from the key table, not from the arguments.
-            return EmbeddedKeyStore.hr(464) != 0;
+            return EmbeddedKeyStore.GetInt32(464) != 0;
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace MfeInterop
         [DebuggerHidden]
         public override int GetHashCode()
         {
-            return ((((EmbeddedKeyStore.hr(468) * EmbeddedKeyStore.hr(472) + EqualityComparer<TCode>.Default.GetHashCode(this.code)) * EmbeddedKeyStore.hr(476) + EqualityComparer<TNumSessao>.Default.GetHashCode(this.numSessao)) * EmbeddedKeyStore.hr(480) + EqualityComparer<TCodAtivacao>.Default.GetHashCode(this.codAtivacao)) * EmbeddedKeyStore.hr(484) + EqualityComparer<TFabricante>.Default.GetHashCode(this.fabricante)) * EmbeddedKeyStore.hr(488) + EqualityComparer<TVersaoAC>.Default.GetHashCode(this.versaoAC);
+            return ((((EmbeddedKeyStore.GetInt32(468) * EmbeddedKeyStore.GetInt32(472) + EqualityComparer<TCode>.Default.GetHashCode(this.code)) * EmbeddedKeyStore.GetInt32(476) + EqualityComparer<TNumSessao>.Default.GetHashCode(this.numSessao)) * EmbeddedKeyStore.GetInt32(480) + EqualityComparer<TCodAtivacao>.Default.GetHashCode(this.codAtivacao)) * EmbeddedKeyStore.GetInt32(484) + EqualityComparer<TFabricante>.Default.GetHashCode(this.fabricante)) * EmbeddedKeyStore.GetInt32(488) + EqualityComparer<TVersaoAC>.Default.GetHashCode(this.versaoAC);
         }
 
         /// <summary>
@@ -90,13 +90,13 @@ namespace MfeInterop
         {
             // A null provider means current-culture formatting.
             IFormatProvider provider = null;
-            string format = EmbeddedSecretStore.ht(1547);
-            object[] values = new object[EmbeddedKeyStore.hr(492)];
-            values[EmbeddedKeyStore.hr(496)] = this.code?.ToString();
-            values[EmbeddedKeyStore.hr(500)] = this.numSessao?.ToString();
-            values[EmbeddedKeyStore.hr(504)] = this.codAtivacao?.ToString();
-            values[EmbeddedKeyStore.hr(508)] = this.fabricante?.ToString();
-            values[EmbeddedKeyStore.hr(512)] = this.versaoAC?.ToString();
+            string format = EmbeddedSecretStore.GetString(1547);
+            object[] values = new object[EmbeddedKeyStore.GetInt32(492)];
+            values[EmbeddedKeyStore.GetInt32(496)] = this.code?.ToString();
+            values[EmbeddedKeyStore.GetInt32(500)] = this.numSessao?.ToString();
+            values[EmbeddedKeyStore.GetInt32(504)] = this.codAtivacao?.ToString();
+            values[EmbeddedKeyStore.GetInt32(508)] = this.fabricante?.ToString();
+            values[EmbeddedKeyStore.GetInt32(512)] = this.versaoAC?.ToString();
             return string.Format(provider, format, values);
         }
     }

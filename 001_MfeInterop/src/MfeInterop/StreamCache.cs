@@ -34,7 +34,7 @@ namespace MfeInterop
         /// Reads an embedded table from the resource stream. The tables are not part of this
         /// source, so it throws.
         /// </summary>
-        internal static byte[] ig(long chave, Stream recurso)
+        internal static byte[] ReadTable(long chave, Stream recurso)
         {
             throw new NotSupportedException("The embedded tables are not part of this source.");
         }

@@ -11,22 +11,22 @@ namespace integradorMFE
     {
         public static string AssociarAssinaturaMfe(int numeroSessao, string codigoDeAtivacao, string cnpjValue, string assinaturaCnpjs)
         {
-            return ResponseFormatter.hn(TransportSecurity.hx(new AssociateSignatureCommand<string, int, string, string, string>(EmbeddedSecretStore.ht(2347), numeroSessao, codigoDeAtivacao, cnpjValue, assinaturaCnpjs), EmbeddedKeyStore.hr(604)));
+            return ResponseFormatter.hn(TransportSecurity.hx(new AssociateSignatureCommand<string, int, string, string, string>(EmbeddedSecretStore.GetString(2347), numeroSessao, codigoDeAtivacao, cnpjValue, assinaturaCnpjs), EmbeddedKeyStore.GetInt32(604)));
         }
 
         public static string AtivarSATMfe(int numeroSessao, int subComando, string codigoDeAtivacao, string cnpj, int cuf)
         {
-            return ResponseFormatter.hn(TransportSecurity.hx(new ActivateSatCommand<string, int, int, string, string, int>(EmbeddedSecretStore.ht(2384), numeroSessao, subComando, codigoDeAtivacao, cnpj, cuf), EmbeddedKeyStore.hr(608)));
+            return ResponseFormatter.hn(TransportSecurity.hx(new ActivateSatCommand<string, int, int, string, string, int>(EmbeddedSecretStore.GetString(2384), numeroSessao, subComando, codigoDeAtivacao, cnpj, cuf), EmbeddedKeyStore.GetInt32(608)));
         }
 
         public static string AtualizarSoftwareSATMfe(int numeroSessao, string codigoDeAtivacao)
         {
-            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.ht(2403), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.hr(612)));
+            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.GetString(2403), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.GetInt32(612)));
         }
 
         public static string BloquearSATMfe(int numeroSessao, string codigoDeAtivacao)
         {
-            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.ht(2444), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.hr(616)));
+            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.GetString(2444), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.GetInt32(616)));
         }
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace integradorMFE
         /// </summary>
         public static string BloquearMFe(int numeroSessao, string codigoDeAtivacao)
         {
-            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.ht(2444), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.hr(620)));
+            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.GetString(2444), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.GetInt32(620)));
         }
 
         /// <summary>
@@ -45,17 +45,17 @@ namespace integradorMFE
         /// </summary>
         public static string CancelarUltimaVendaMfe(int numeroSessao, string codigoDeAtivacao, string chave, string dadosCancelamento)
         {
-            return ResponseFormatter.hn(TransportSecurity.hx(new CancelLastSaleCommand<string, int, string, string, string>(EmbeddedSecretStore.ht(2467), numeroSessao, codigoDeAtivacao, chave.Substring(EmbeddedKeyStore.hr(624), EmbeddedKeyStore.hr(628)) == EmbeddedSecretStore.ht(2506) ? chave : EmbeddedSecretStore.ht(2506) + chave, dadosCancelamento), EmbeddedKeyStore.hr(632)));
+            return ResponseFormatter.hn(TransportSecurity.hx(new CancelLastSaleCommand<string, int, string, string, string>(EmbeddedSecretStore.GetString(2467), numeroSessao, codigoDeAtivacao, chave.Substring(EmbeddedKeyStore.GetInt32(624), EmbeddedKeyStore.GetInt32(628)) == EmbeddedSecretStore.GetString(2506) ? chave : EmbeddedSecretStore.GetString(2506) + chave, dadosCancelamento), EmbeddedKeyStore.GetInt32(632)));
         }
 
         public static string ComunicarCertificadoICPBRASILMfe(int numeroSessao, string codigoDeAtivacao, string certificado)
         {
-            return ResponseFormatter.hn(TransportSecurity.hx(new CertificateCommand<string, int, string, string>(EmbeddedSecretStore.ht(2513), numeroSessao, codigoDeAtivacao, certificado), EmbeddedKeyStore.hr(636)));
+            return ResponseFormatter.hn(TransportSecurity.hx(new CertificateCommand<string, int, string, string>(EmbeddedSecretStore.GetString(2513), numeroSessao, codigoDeAtivacao, certificado), EmbeddedKeyStore.GetInt32(636)));
         }
 
         public static string ConfigurarInterfaceDeRedeMfe(int numeroSessao, string codigoDeAtivacao, string dadosConfiguracao)
         {
-            return ResponseFormatter.hn(TransportSecurity.hx(new NetworkConfigCommand<string, int, string, string>(EmbeddedSecretStore.ht(2572), numeroSessao, codigoDeAtivacao, dadosConfiguracao), EmbeddedKeyStore.hr(640)));
+            return ResponseFormatter.hn(TransportSecurity.hx(new NetworkConfigCommand<string, int, string, string>(EmbeddedSecretStore.GetString(2572), numeroSessao, codigoDeAtivacao, dadosConfiguracao), EmbeddedKeyStore.GetInt32(640)));
         }
 
         /// <summary>
@@ -63,12 +63,12 @@ namespace integradorMFE
         /// </summary>
         public static string ConfigurarInterfaceDeRede2MFE(int numeroSessao, string codigoDeAtivacao, string DadosConfiguracao)
         {
-            return ResponseFormatter.hn(TransportSecurity.hx(new NetworkConfigCommand<string, int, string, string>(EmbeddedSecretStore.ht(2623), numeroSessao, codigoDeAtivacao, DadosConfiguracao), EmbeddedKeyStore.hr(644)));
+            return ResponseFormatter.hn(TransportSecurity.hx(new NetworkConfigCommand<string, int, string, string>(EmbeddedSecretStore.GetString(2623), numeroSessao, codigoDeAtivacao, DadosConfiguracao), EmbeddedKeyStore.GetInt32(644)));
         }
 
         public static string ConsultarNumeroSessaoMfe(int numeroSessao, string codigoDeAtivacao, int cNumeroDeSessao)
         {
-            return ResponseFormatter.hn(TransportSecurity.hx(new SessionQueryArgs<string, int, string, int>(EmbeddedSecretStore.ht(2680), numeroSessao, codigoDeAtivacao, cNumeroDeSessao), EmbeddedKeyStore.hr(648)));
+            return ResponseFormatter.hn(TransportSecurity.hx(new SessionQueryArgs<string, int, string, int>(EmbeddedSecretStore.GetString(2680), numeroSessao, codigoDeAtivacao, cNumeroDeSessao), EmbeddedKeyStore.GetInt32(648)));
         }
 
         /// <summary>
@@ -76,17 +76,17 @@ namespace integradorMFE
         /// </summary>
         public static string ConsultarSATMfe(int numeroSessao)
         {
-            return ResponseFormatter.hn(TransportSecurity.hx(new SessionArgs<string, int>(EmbeddedSecretStore.ht(2723), numeroSessao), EmbeddedKeyStore.hr(652)));
+            return ResponseFormatter.hn(TransportSecurity.hx(new SessionArgs<string, int>(EmbeddedSecretStore.GetString(2723), numeroSessao), EmbeddedKeyStore.GetInt32(652)));
         }
 
         public static string ConsultarStatusOperacionalMfe(int numeroSessao, string codigoDeAtivacao)
         {
-            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.ht(2748), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.hr(656)));
+            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.GetString(2748), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.GetInt32(656)));
         }
 
         public static string DesbloquearSATMfe(int numeroSessao, string codigoDeAtivacao)
         {
-            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.ht(2801), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.hr(660)));
+            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.GetString(2801), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.GetInt32(660)));
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace integradorMFE
         /// </summary>
         public static string DesbloquearMFe(int numeroSessao, string codigoDeAtivacao)
         {
-            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.ht(2801), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.hr(664)));
+            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.GetString(2801), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.GetInt32(664)));
         }
 
         /// <summary>
@@ -102,17 +102,17 @@ namespace integradorMFE
         /// </summary>
         public static string EnviarDadosVendaMfe(int numeroSessao, string codigoDeAtivacao, string dadosVenda, string nrDocumento = null)
         {
-            return ResponseFormatter.hn(TransportSecurity.hx(new SalesArgs<string, int, string, string>(EmbeddedSecretStore.ht(2830), numeroSessao, codigoDeAtivacao, dadosVenda), EmbeddedKeyStore.hr(668)));
+            return ResponseFormatter.hn(TransportSecurity.hx(new SalesArgs<string, int, string, string>(EmbeddedSecretStore.GetString(2830), numeroSessao, codigoDeAtivacao, dadosVenda), EmbeddedKeyStore.GetInt32(668)));
         }
 
         public static string ExtrairLogsMfe(int numeroSessao, string codigoDeAtivacao)
         {
-            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.ht(2863), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.hr(672)));
+            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.GetString(2863), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.GetInt32(672)));
         }
 
         public static string TesteFimAFimMfe(int numeroSessao, string codigoDeAtivacao, string dadosVenda)
         {
-            return ResponseFormatter.hn(TransportSecurity.hx(new SalesArgs<string, int, string, string>(EmbeddedSecretStore.ht(2886), numeroSessao, codigoDeAtivacao, dadosVenda), EmbeddedKeyStore.hr(676)));
+            return ResponseFormatter.hn(TransportSecurity.hx(new SalesArgs<string, int, string, string>(EmbeddedSecretStore.GetString(2886), numeroSessao, codigoDeAtivacao, dadosVenda), EmbeddedKeyStore.GetInt32(676)));
         }
 
         /// <summary>
@@ -120,17 +120,17 @@ namespace integradorMFE
         /// </summary>
         public static string TrocarCodigoDeAtivacaoMfe(int numeroSessao, string codigoDeAtivacao, int opcao, string novoCodigo, string confNovoCodigo)
         {
-            return ResponseFormatter.hn(TransportSecurity.hx(new ActivationCodeChangeArgs<string, int, string, int, string, string>(EmbeddedSecretStore.ht(2911), numeroSessao, codigoDeAtivacao, opcao, novoCodigo, confNovoCodigo), EmbeddedKeyStore.hr(680)));
+            return ResponseFormatter.hn(TransportSecurity.hx(new ActivationCodeChangeArgs<string, int, string, int, string, string>(EmbeddedSecretStore.GetString(2911), numeroSessao, codigoDeAtivacao, opcao, novoCodigo, confNovoCodigo), EmbeddedKeyStore.GetInt32(680)));
         }
 
         public static string EnviarStatusAC(int numeroSessao, string codigoDeAtivacao, string Fabricante, string VersaoAC)
         {
-            return ResponseFormatter.hn(TransportSecurity.hx(new StatusArgs<string, int, string, string, string>(EmbeddedSecretStore.ht(2956), numeroSessao, codigoDeAtivacao, Fabricante, VersaoAC), EmbeddedKeyStore.hr(684)));
+            return ResponseFormatter.hn(TransportSecurity.hx(new StatusArgs<string, int, string, string, string>(EmbeddedSecretStore.GetString(2956), numeroSessao, codigoDeAtivacao, Fabricante, VersaoAC), EmbeddedKeyStore.GetInt32(684)));
         }
 
         public static string ConsultarStatusOperacionalMfe2(int numeroSessao, string codigoDeAtivacao)
         {
-            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.ht(2985), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.hr(688)));
+            return ResponseFormatter.hn(TransportSecurity.hx(new SessionCodeCommand<string, int, string>(EmbeddedSecretStore.GetString(2985), numeroSessao, codigoDeAtivacao), EmbeddedKeyStore.GetInt32(688)));
         }
     }
 }
