@@ -16,7 +16,7 @@ namespace Integrador.Tests
                 Environment.SetEnvironmentVariable("MFE_URL", endereco + "mfe");
                 SessionCodeCommand<string, int, string> comando = new SessionCodeCommand<string, int, string>("CMD-NEUTRO", 123456, "12345678");
 
-                Assert.Equal("123456|CMD-NEUTRO", ResponseFormatter.hn(TransportSecurity.hx(comando, 5000)));
+                Assert.Equal("123456|CMD-NEUTRO", ResponseFormatter.Format(TransportSecurity.SendCommand(comando, 5000)));
             }
         }
     }

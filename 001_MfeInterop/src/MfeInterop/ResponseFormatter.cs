@@ -3,9 +3,9 @@ namespace MfeInterop
     internal static class ResponseFormatter
     {
         /// <summary>
-        /// The reply text that TransportSecurity.hx brought back.
+        /// The reply text that TransportSecurity.SendCommand brought back.
         /// </summary>
-        internal static string hn(TransportSecurity.PayloadHolder resposta)
+        internal static string Format(TransportSecurity.PayloadHolder resposta)
         {
             return resposta.Payload;
         }

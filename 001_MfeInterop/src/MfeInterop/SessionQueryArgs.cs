@@ -7,7 +7,7 @@ namespace MfeInterop
     /// <summary>
     /// Immutable argument bundle for a query that carries a command code, the caller's session
     /// number, the activation code and the session number being looked up. Instances are built per
-    /// call in Program and handed straight to TransportSecurity.hx.
+    /// call in Program and handed straight to TransportSecurity.SendCommand.
     /// </summary>
     internal sealed class SessionQueryArgs<TCode, TNumSessao, TCodAtivacao, TNumSessaoConsultada>
     {

@@ -19,15 +19,15 @@ namespace MfeInterop
         }
 
         /// <summary>
-        /// Posts the command as JSON to the MFE service at MFE_URL, with value as the timeout in
-        /// milliseconds and the server certificate checked by CertificateValidator, and hands back
-        /// the reply text.
+        /// Posts the command as JSON to the MFE service at MFE_URL, with the timeout in milliseconds
+        /// and the server certificate checked by CertificateValidator, and hands back the reply
+        /// text.
         /// </summary>
-        internal static PayloadHolder hx(object command, int value)
+        internal static PayloadHolder SendCommand(object command, int timeout)
         {
             SocketsHttpHandler handler = new SocketsHttpHandler();
             handler.SslOptions.RemoteCertificateValidationCallback = CertificateValidator.ValidationCallback;
-            using (HttpClient client = new HttpClient(handler) { Timeout = TimeSpan.FromMilliseconds(value) })
+            using (HttpClient client = new HttpClient(handler) { Timeout = TimeSpan.FromMilliseconds(timeout) })
             {
                 StringContent content = new StringContent(JsonConvert.SerializeObject(command), Encoding.UTF8, "application/json");
                 HttpResponseMessage response = client.PostAsync(Environment.GetEnvironmentVariable("MFE_URL"), content).GetAwaiter().GetResult();
